@@ -16,6 +16,8 @@ public static class Scenes
         Engine.scenes["MainGame"] = MainGame;
         Engine.scenes["GameOver"] = GameOver;
         Engine.scenes["ShopScene"] = ShopScene;
+        Engine.scenes["LeaderBoardV1"] = LeaderBoardV1;
+        Engine.scenes["LeaderBoardV2"] = LeaderBoardV2;
     }
 
     static void MainMenu()
@@ -122,6 +124,36 @@ public static class Scenes
         handle.DamageBar = Bars("DamageBar");
         Coins();
         Button("Back", new GameObject("SceneLoader").AddComponent<SceneLoader>().LoadMainMenu);
+    }
+
+    // Submit, from the game over screen.
+    static void LeaderBoardV1()
+    {
+        lbmanager board = Board();
+        ScoreSubmiter submiter = board.gameObject.AddComponent<ScoreSubmiter>();
+        submiter.lbholder = board.gameObject;
+        submiter.inpfield = UI("Name", typeof(Text)).GetComponent<Text>();
+        submiter.btn = board.btnSumbit = Button("Submit", submiter.getTxt);
+        Label("Label", submiter.btn.gameObject);
+        Button("Back", submiter.loadStart);
+    }
+
+    // View, from the menu.
+    static void LeaderBoardV2()
+    {
+        lbmanager board = Board();
+        SceneLoader loader = board.gameObject.AddComponent<SceneLoader>();
+        board.btnSumbit = Button("Submit", loader.LoadLeaderBoardSubmit);
+        Button("Back", loader.LoadMainMenu);
+    }
+
+    // The list, with the prefab of its rows.
+    static lbmanager Board()
+    {
+        lbmanager board = UI("Content", typeof(lbmanager)).GetComponent<lbmanager>();
+        board.btn = Button("Row");
+        Label("Label", Hidden(board.btn.gameObject));
+        return board;
     }
 
     // The ship that the player flies; it starts low on the screen.

@@ -112,11 +112,11 @@ namespace UnityEngine
             copy.transform = copy.GetComponent<Transform>();
             copy.transform.children = new List<Transform>();
             copy.transform.SetParent(parent);
+            Engine.objects.Add(copy);
             foreach (Transform child in transform.children)
             {
                 child.gameObject.Copy(copy.transform);
             }
-            Engine.objects.Add(copy);
             return copy;
         }
     }
