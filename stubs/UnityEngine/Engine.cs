@@ -20,7 +20,7 @@ namespace UnityEngine
         internal static List<Coroutine> coroutines = new List<Coroutine>();
         internal static List<AsyncOperation> loads = new List<AsyncOperation>();
         internal static string pendingScene;
-        internal static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+        private static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
         internal static HashSet<(Collider, Collider)> ignored = new HashSet<(Collider, Collider)>();
         internal static int frame;
 
@@ -31,7 +31,6 @@ namespace UnityEngine
             invokes.Clear();
             coroutines.Clear();
             loads.Clear();
-            touching.Clear();
             ignored.Clear();
             pendingScene = null;
             scene = name;
@@ -108,21 +107,24 @@ namespace UnityEngine
         private static void Collide()
         {
             List<Collider> all = objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Collider>()).ToList();
+            HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < all.Count; i++)
             {
                 for (int j = i + 1; j < all.Count; j++)
                 {
-                    if (!all[i].Touches(all[j]))
+                    var pair = (all[i], all[j]);
+                    if (all[i].Touches(all[j]) && !ignored.Contains(pair))
                     {
-                        touching.Remove((all[i], all[j]));
-                    }
-                    else if (!ignored.Contains((all[i], all[j])) && touching.Add((all[i], all[j])))
-                    {
-                        Send(all[i].gameObject, all[j].gameObject);
-                        Send(all[j].gameObject, all[i].gameObject);
+                        now.Add(pair);
+                        if (!touching.Contains(pair))
+                        {
+                            Send(all[i].gameObject, all[j].gameObject);
+                            Send(all[j].gameObject, all[i].gameObject);
+                        }
                     }
                 }
             }
+            touching = now;
         }
 
         private static void Send(GameObject to, GameObject other)
