@@ -27,13 +27,14 @@ public static class Host
     {
         string[] words = line.Split(' ', 3);
         GameObject target = words.Length > 1 ? GameObject.Find(words[1]) : null;
+        Button button = target?.GetComponent<Button>();
         float x, y;
         int frames = 1;
-        if (words[0] == "click" && target?.GetComponent<Button>() != null)
+        if (words[0] == "click" && button != null)
         {
-            if (target.GetComponent<Button>().interactable)
+            if (button.interactable)
             {
-                target.GetComponent<Button>().onClick.Invoke();
+                button.onClick.Invoke();
             }
             else
             {
