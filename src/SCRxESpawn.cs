@@ -60,12 +60,12 @@ public class SCRxESpawn : MonoBehaviour
         }
 
         // From 20 on, each multiple of ten cuts the interval by 0.5s: 3 -> 2.5 at 20, 2 at 30, 1.5
-        // at 40. Nothing stops it reaching zero or below, after which a ship spawns every frame.
+        // at 40, down to 0.5 at 60, where it stays.
         if(score >= 20)
         {
             if (score % 10 == 0)
             {
-                if (!stopUpdate)
+                if (!stopUpdate && spawnTim > 0.5f)
                 {
                     spawnTim -= 0.5f;
                     stopUpdate = true;

@@ -112,6 +112,14 @@ public class GameTests : Frames
         spawn.score = 30;
         Run("wait 0.1");
         Assert.Equal(2f, spawn.spawnTim);
+
+        // Past 60 the interval stays at 0.5s instead of reaching zero.
+        foreach (int score in new[] { 40, 41, 50, 51, 60, 61, 70, 71, 80 })
+        {
+            spawn.score = score;
+            Run("wait 0.1");
+        }
+        Assert.Equal(0.5f, spawn.spawnTim);
     }
 
     [Theory]
