@@ -187,9 +187,12 @@ public class lbmanager : MonoBehaviour
     /// <param name="Namya">Player name</param> 
     private void createProfile(string Namya)
     {
-        // When the name is not in the list, the rank comes back as 0, so the top entry is shown.
-        // An empty list makes the index below throw.
+        // When the name is not in the list, no profile row is built.
         int num = rankSearch(Namya);
+        if (num < 0)
+        {
+            return;
+        }
         Button btnClone = Instantiate(btn, new Vector3(0f, 0f, 0f), Quaternion.identity);
         btnClone.GetComponentInChildren<TextMeshProUGUI>().text = highscoresList[num].username; ;
         btnClone.transform.SetParent(gameObject.transform);
@@ -250,9 +253,9 @@ public class lbmanager : MonoBehaviour
     public int rankSearch(string name)
     {
         // The first exact, case-sensitive match wins. Duplicate names resolve to the
-        // highest-ranked one, since the list arrives in server order.
+        // highest-ranked one, since the list arrives in server order. No match gives -1.
         var ct = highscoresList.Length;
-        int val = 0;
+        int val = -1;
         for (var i = 0; i < ct; ++i)
         {
             if (name == highscoresList[i].username)
