@@ -35,16 +35,16 @@ public class LeaderboardTests : Frames
     {
         int port = Serve();
         Add(port, "Ann", 10);
-        Add(port, "Bo", 5);
+        Add(port, "B|o", 5);
         PlayerPrefs.SetInt("LocalScore", 7);
         Load("GameOver");
         Run("wait 1.1", "click Submit", "wait 0.1");
-        Assert.Equal(new[] { "Ann", "10", "Bo", "5" }, Rows());
+        Assert.Equal(new[] { "Ann", "10", "B_o", "5" }, Rows());
         Run("type Name Cy Dee", "click Submit");
         Assert.Equal("Submited", Label("Submit"));
         Assert.False(On("Submit"));
         Run("wait 0.1");
-        Assert.Equal(new[] { "Ann", "10", "Cy Dee", "7", "Bo", "5", "Name", "Score and Rank", "Cy Dee", "Rank: 2 Score: 7" }, Rows());
+        Assert.Equal(new[] { "Ann", "10", "Cy Dee", "7", "B_o", "5", "Name", "Score and Rank", "Cy Dee", "Rank: 2 Score: 7" }, Rows());
     }
 
     [Fact]
