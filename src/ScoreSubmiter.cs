@@ -41,7 +41,7 @@ public class ScoreSubmiter : MonoBehaviour
     {
 
         // The typed name is sent as is; an empty name is not rejected here.
-        string name = inpfield.text.ToString();
+        string name = inpfield.text;
 
         lbholder.GetComponent<lbmanager>().AddNewHighscore(name, scr);
         btn.interactable = false;

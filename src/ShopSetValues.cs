@@ -58,10 +58,10 @@ public class ShopSetValues : MonoBehaviour
             player.GetComponent<attackEvent>().reloadSpeed = reloadS;
             // The shared materials are changed, not instance copies, so the new colours persist on
             // the assets while in use by every renderer using them.
-            matPlayer.color = (Color)colorPlayer;
+            matPlayer.color = colorPlayer;
             // The laser base colour reuses the player colour; only the emission uses colorLaser.
-            matLaser.color = (Color)colorPlayer;
-            matLaser.SetColor("_EmissionColor",(Color)colorLaser);
+            matLaser.color = colorPlayer;
+            matLaser.SetColor("_EmissionColor",colorLaser);
         }
         if(PlayerPrefs.GetInt("CurrentEquip") == 1){
             bullSpeed = 10;
@@ -73,9 +73,9 @@ public class ShopSetValues : MonoBehaviour
             player.GetComponent<attackEvent>().dmg = damage;
             player.GetComponent<attackEvent>().spd = bullSpeed;
             player.GetComponent<attackEvent>().reloadSpeed = reloadS;
-            matPlayer.color = (Color)colorPlayer;
-            matLaser.color = (Color)colorPlayer;
-            matLaser.SetColor("_EmissionColor",(Color)colorLaser);
+            matPlayer.color = colorPlayer;
+            matLaser.color = colorPlayer;
+            matLaser.SetColor("_EmissionColor",colorLaser);
         }
         if(PlayerPrefs.GetInt("CurrentEquip") == 2){
             bullSpeed = 15;
@@ -86,9 +86,9 @@ public class ShopSetValues : MonoBehaviour
             player.GetComponent<attackEvent>().dmg = damage;
             player.GetComponent<attackEvent>().spd = bullSpeed;
             player.GetComponent<attackEvent>().reloadSpeed = reloadS;
-            matPlayer.color = (Color)colorPlayer;
-            matLaser.color = (Color)colorPlayer;
-            matLaser.SetColor("_EmissionColor",(Color)colorLaser);
+            matPlayer.color = colorPlayer;
+            matLaser.color = colorPlayer;
+            matLaser.SetColor("_EmissionColor",colorLaser);
         }
         if(PlayerPrefs.GetInt("CurrentEquip") == 3){
             bullSpeed = 15;
@@ -99,9 +99,9 @@ public class ShopSetValues : MonoBehaviour
             player.GetComponent<attackEvent>().dmg = damage;
             player.GetComponent<attackEvent>().spd = bullSpeed;
             player.GetComponent<attackEvent>().reloadSpeed = reloadS;
-            matPlayer.color = (Color)colorPlayer;
-            matLaser.color = (Color)colorPlayer;
-            matLaser.SetColor("_EmissionColor",(Color)colorLaser);
+            matPlayer.color = colorPlayer;
+            matLaser.color = colorPlayer;
+            matLaser.SetColor("_EmissionColor",colorLaser);
         }
         
         if(PlayerPrefs.GetInt("CurrentEquip") == 4){
@@ -114,9 +114,9 @@ public class ShopSetValues : MonoBehaviour
             player.GetComponent<attackEvent>().dmg = damage;
             player.GetComponent<attackEvent>().spd = bullSpeed;
             player.GetComponent<attackEvent>().reloadSpeed = reloadS;
-            matPlayer.color = (Color)colorPlayer;
-            matLaser.color = (Color)colorPlayer;
-            matLaser.SetColor("_EmissionColor",(Color)colorLaser);
+            matPlayer.color = colorPlayer;
+            matLaser.color = colorPlayer;
+            matLaser.SetColor("_EmissionColor",colorLaser);
         }
         if(PlayerPrefs.GetInt("CurrentEquip") == 5){
             // Ship 5 has the largest reload value, 15.
@@ -128,9 +128,9 @@ public class ShopSetValues : MonoBehaviour
             player.GetComponent<attackEvent>().dmg = damage;
             player.GetComponent<attackEvent>().spd = bullSpeed;
             player.GetComponent<attackEvent>().reloadSpeed = reloadS;
-            matPlayer.color = (Color)colorPlayer;
-            matLaser.color = (Color)colorPlayer;
-            matLaser.SetColor("_EmissionColor",(Color)colorLaser);
+            matPlayer.color = colorPlayer;
+            matLaser.color = colorPlayer;
+            matLaser.SetColor("_EmissionColor",colorLaser);
         }
     }
 
