@@ -184,17 +184,17 @@ public class lbmanager : MonoBehaviour
     /// <summary>
     /// Creates the Profile from the fields
     /// </summary>
-    /// <param name="Namya">Player name</param> 
-    private void createProfile(string Namya)
+    /// <param name="username">Player name</param> 
+    private void createProfile(string username)
     {
         // When the name is not in the list, no profile row is built.
-        int num = rankSearch(Namya);
+        int num = rankSearch(username);
         if (num < 0)
         {
             return;
         }
         Button btnClone = Instantiate(btn, new Vector3(0f, 0f, 0f), Quaternion.identity);
-        btnClone.GetComponentInChildren<TextMeshProUGUI>().text = highscoresList[num].username; ;
+        btnClone.GetComponentInChildren<TextMeshProUGUI>().text = highscoresList[num].username;
         btnClone.transform.SetParent(gameObject.transform);
         btnClone.GetComponent<RectTransform>().localScale = new Vector3(1f, 1f, 1f);
         childrenBtn.Add(btnClone);
@@ -202,7 +202,7 @@ public class lbmanager : MonoBehaviour
 
         Button btnClone2 = Instantiate(btn, new Vector3(0f, 0f, 0f), Quaternion.identity);
         // The rank is shown 1-based. For example, index 2 is shown as "Rank: 3".
-        btnClone2.GetComponentInChildren<TextMeshProUGUI>().text = "Rank: " + (num+1) +" Score: " + highscoresList[num].score; ;
+        btnClone2.GetComponentInChildren<TextMeshProUGUI>().text = "Rank: " + (num+1) +" Score: " + highscoresList[num].score;
         btnClone2.transform.SetParent(gameObject.transform);
         btnClone2.GetComponent<RectTransform>().localScale = new Vector3(1f, 1f, 1f);
         childrenBtn.Add(btnClone2);
@@ -260,7 +260,8 @@ public class lbmanager : MonoBehaviour
         {
             if (name == highscoresList[i].username)
             {
-                { val = i; break; }
+                val = i;
+                break;
             }
         }
         return val;
