@@ -82,26 +82,26 @@ public class SCRxESpawn : MonoBehaviour
         {
             // range 1 gives only Ship1, range 2 adds Ship2 after score 5, range 3 adds Ship3 after
             // score 12.
-            int shipWho = Random.Range(1, range + 1);
-            if(shipWho == 1)
+            int shipType = Random.Range(1, range + 1);
+            if(shipType == 1)
             {
-                GameObject x = Instantiate(Ship1, new Vector3(Random.Range(-3f, 3f),-6,0), Quaternion.identity);
-                x.GetComponent<EnemyMoveHP>().speed = 1.0f;
-                x.GetComponent<EnemyMoveHP>().HP = 10.0f;
+                GameObject enemy = Instantiate(Ship1, new Vector3(Random.Range(-3f, 3f),-6,0), Quaternion.identity);
+                enemy.GetComponent<EnemyMoveHP>().speed = 1.0f;
+                enemy.GetComponent<EnemyMoveHP>().HP = 10.0f;
             }
 
-            if(shipWho == 2)
+            if(shipType == 2)
             {
-                GameObject x = Instantiate(Ship2, new Vector3(Random.Range(-3f, 3f), -6, 0), Quaternion.identity);
-                x.GetComponent<EnemyMoveHP>().speed = 0.6f;
-                x.GetComponent<EnemyMoveHP>().HP = 60.0f;
+                GameObject enemy = Instantiate(Ship2, new Vector3(Random.Range(-3f, 3f), -6, 0), Quaternion.identity);
+                enemy.GetComponent<EnemyMoveHP>().speed = 0.6f;
+                enemy.GetComponent<EnemyMoveHP>().HP = 60.0f;
             }
 
-            if(shipWho == 3)
+            if(shipType == 3)
             {
-                GameObject x = Instantiate(Ship3, new Vector3(Random.Range(-3f, 3f), -6, 0), Quaternion.identity);
-                x.GetComponent<EnemyMoveHP>().speed = 3.0f;
-                x.GetComponent<EnemyMoveHP>().HP = 10.0f;
+                GameObject enemy = Instantiate(Ship3, new Vector3(Random.Range(-3f, 3f), -6, 0), Quaternion.identity);
+                enemy.GetComponent<EnemyMoveHP>().speed = 3.0f;
+                enemy.GetComponent<EnemyMoveHP>().HP = 10.0f;
             }
 
             // Reset to zero rather than subtracting spawnTim, so a long frame's overshoot is

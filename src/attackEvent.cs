@@ -35,9 +35,9 @@ public class attackEvent : MonoBehaviour
     {
         if (reload >= 10)
         {
-            GameObject x = Instantiate(laser, transform.position, Quaternion.identity);
-            x.GetComponent<LaserMove>().damage = dmg;
-            x.GetComponent<LaserMove>().speed = spd;
+            GameObject shot = Instantiate(laser, transform.position, Quaternion.identity);
+            shot.GetComponent<LaserMove>().damage = dmg;
+            shot.GetComponent<LaserMove>().speed = spd;
             reload = 0;
         }
     }
