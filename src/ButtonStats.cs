@@ -5,7 +5,7 @@ using UnityEngine.Events;
 
 public class ButtonStats : MonoBehaviour
 {
-    int activeNumb;
+    int activeNum;
     public int locked = -1;
     public int equiped = -1;
     public int price = 700;
@@ -26,17 +26,15 @@ public class ButtonStats : MonoBehaviour
         // Only the button matching the current selection responds to the shared Buy click, and
         // never for the equipped ship. Every ButtonStats adds a listener, so all of them run on
         // each click.
-        if(active == activeNumb && active != PlayerPrefs.GetInt("CurrentEquip")){
+        if(active == activeNum && active != PlayerPrefs.GetInt("CurrentEquip")){
             // The price check uses money saved in PlayerPrefs, so coins from any scene count.
             if(PlayerPrefs.GetInt("Money") >= price){
-                var diff = PlayerPrefs.GetInt("Money");
-                diff = diff - price;
-                PlayerPrefs.SetInt("Money", diff);
+                PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - price);
                 selectionHandle.GetComponent<SelectionHandle>().SucessBuy();
                 locked = 0;
                 // The unlock is saved per slot as "Button<n>_locked" = 0, the same key read by
                 // SelectionHandle at start.
-                PlayerPrefs.SetInt("Button" + activeNumb + "_locked", locked);
+                PlayerPrefs.SetInt("Button" + activeNum + "_locked", locked);
             }
             else{
                 selectionHandle.GetComponent<SelectionHandle>().FailBuy();
@@ -55,10 +53,10 @@ public class ButtonStats : MonoBehaviour
     }
         // The selection is read every frame, so clicks from ClickMange take effect on the next
         // Update.
-        activeNumb = selectionHandle.GetComponent<SelectionHandle>().activeNum;
+        activeNum = selectionHandle.GetComponent<SelectionHandle>().activeNum;
         // An equipped, selected ship turns off both Buy and Equip, since there is nothing left to
         // do with it.
-        if(active == activeNumb && equiped == 1){
+        if(active == activeNum && equiped == 1){
             gameObject.GetComponent<Button>().interactable = true;
             gameObject.GetComponentInChildren<TextMeshProUGUI>().text = "EQUIPED";
             selectionHandle.GetComponent<SelectionHandle>().BuyButton.interactable = false;
@@ -69,7 +67,7 @@ public class ButtonStats : MonoBehaviour
             if(locked == 0){
                     gameObject.GetComponent<Button>().interactable = true;
                 }
-                if(active == activeNumb){
+                if(active == activeNum){
                     gameObject.GetComponentInChildren<TextMeshProUGUI>().text = "SELECTED";
                     if(locked == 1){
                         selectionHandle.GetComponent<SelectionHandle>().BuyButton.interactable = true;

@@ -32,8 +32,7 @@ public class ClickMange : MonoBehaviour
     /// ship in ShopSetValues. The Equip button is only enabled for unlocked ships.
     /// </summary>
     public void changeEquip(){
-        var num = selectionHandler.GetComponent<SelectionHandle>().activeNum;
-        PlayerPrefs.SetInt("CurrentEquip", num);
+        PlayerPrefs.SetInt("CurrentEquip", selectionHandler.GetComponent<SelectionHandle>().activeNum);
     }
     // Start is called before the first frame update
     void Start()

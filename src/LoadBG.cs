@@ -6,14 +6,12 @@ using UnityEngine.SceneManagement;
 public class LoadBG : MonoBehaviour
 {
     string scene = "MainGame";
-    int x = -1;
     // Start is called before the first frame update
     void Start()
     {
         // A missing key reads as 0, so the tutorial loads until something sets "Tutorial" to
         // another value.
-        x = PlayerPrefs.GetInt("Tutorial");
-        if(x == 0){
+        if(PlayerPrefs.GetInt("Tutorial") == 0){
             scene = "Tutorial";
         }
         StartCoroutine("LoadYourAsyncScene");
